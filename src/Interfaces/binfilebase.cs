@@ -238,6 +238,17 @@ namespace tormemex.com.Interfaces
         }
 
         /// <summary>
+        /// Big-endian 32-bit write, the counterpart of GetWord.
+        /// </summary>
+        public void SetWord(int location, int value)
+        {
+            this.BinaryData[location] = (byte)(value >> 24);
+            this.BinaryData[location + 1] = (byte)(value >> 16);
+            this.BinaryData[location + 2] = (byte)(value >> 8);
+            this.BinaryData[location + 3] = (byte)(value);
+        }
+
+        /// <summary>
         /// Registers the map's keys in the selector lists, then adds it to up to three group maps
         /// plus itself. Group maps are created on first use, which keeps each key combination
         /// unique for the SingleOrDefault lookups.

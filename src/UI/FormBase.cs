@@ -13,8 +13,8 @@ namespace tormemex.com.UI
     {
         protected Form _parent = null;
 
-        IBinFile _binFile;
-        IBinFile _compareBinFile;
+        protected IBinFile _binFile;
+        protected IBinFile _compareBinFile;
 
         protected DataGridView _dataGridView = null;
         protected Super2d3dGraph _graph = null;

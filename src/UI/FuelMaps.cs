@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using tormemex.com.Utilities;
-using tormemex.com.UI.Controls;
 using tormemex.com.Interfaces;
 
 using Super2d3dGraphLibrary;
@@ -397,7 +396,10 @@ namespace tormemex.com.UI
         {
             try
             {
-                ResizeFormLayout();                
+                // Auto-scaling resizes the form inside InitializeComponent, before the grid exists;
+                // the constructor lays the form out once its controls are made.
+                if (!_formLoading)
+                    ResizeFormLayout();                
             }
             catch (Exception ex)
             {

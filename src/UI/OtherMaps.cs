@@ -450,7 +450,10 @@ namespace tormemex.com.UI
 		{
 			try
 			{
-				ResizeFormLayout();
+				// Auto-scaling resizes the form inside InitializeComponent, before the grid exists;
+				// the constructor lays the form out once its controls are made.
+				if (!_formLoading)
+					ResizeFormLayout();
 			}
 			catch (Exception ex)
 			{

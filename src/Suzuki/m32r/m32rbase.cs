@@ -13,6 +13,16 @@ namespace tormemex.com.Suzuki.m32r
 	public class m32rBase : BinFileBase, IBinFile
 	{
         /// <summary>
+        /// Loads a new bin file
+        /// </summary>
+        public virtual void LoadNew() { throw new System.NotImplementedException(); }
+
+        /// <summary>
+        /// Checks the ECUID
+        /// </summary>
+        public virtual bool CheckECUID(byte[] binFileData) { throw new System.NotImplementedException(); }
+
+        /// <summary>
         /// Extracts the ECU Software ID.
         /// </summary>
         /// <returns>The ECUID, or an empty string if the file has an unexpected size</returns>
