@@ -95,13 +95,36 @@ namespace tormemex.Tests
                     grid[c, r].Selected = true;
         }
 
-        /// <summary>Raises the grid's KeyDown, KeyPress and KeyUp, as a key stroke does.</summary>
+        /// <summary>
+        /// A key stroke on the grid: key down, its character, key up. A plain key goes through the
+        /// grid's own key message handling; the modifier state cannot be sent in a message, so a
+        /// key with Ctrl raises the grid's key events directly.
+        /// </summary>
         protected static void Press(DataGridView grid, Keys keys, char keyChar = '\0')
         {
+            if ((keys & Keys.Modifiers) == Keys.None)
+            {
+                Send(grid, 0x100, (int)keys);
+                if (keyChar != '\0')
+                    Send(grid, 0x102, keyChar);
+                Send(grid, 0x101, (int)keys);
+                return;
+            }
             Raise(grid, "OnKeyDown", new KeyEventArgs(keys));
-            if (keyChar != '\0')
-                Raise(grid, "OnKeyPress", new KeyPressEventArgs(keyChar));
             Raise(grid, "OnKeyUp", new KeyEventArgs(keys));
+        }
+
+        /// <summary>
+        /// Hands a key message to the focused control as the message loop does: the grid, or its
+        /// editing box while a cell is being edited.
+        /// </summary>
+        private static void Send(DataGridView grid, int msg, int wParam)
+        {
+            Control control = grid.IsCurrentCellInEditMode ? grid.EditingControl : grid;
+            Message message = Message.Create(control.Handle, msg, (IntPtr)wParam, IntPtr.Zero);
+            if (control.PreProcessMessage(ref message))
+                return;
+            typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { message });
         }
 
         protected static void Raise(Control control, string method, EventArgs args)

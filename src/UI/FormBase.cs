@@ -233,10 +233,10 @@ namespace tormemex.com.UI
                 // Key values 48 to 57 are the top-row digits 0 to 9. With Shift held they become
                 // symbols, so those are left out. Digit n changes the selection by n percent, and
                 // 0 means 10 percent. With Ctrl held the change is a decrease, so Ctrl+5 scales by
-                // 0.95.
-                if (e.KeyValue >= 48 && e.KeyValue < 58 && !e.Shift)
+                // 0.95. The key code is read without the modifiers, which Mono's KeyValue keeps.
+                if ((int)e.KeyCode >= 48 && (int)e.KeyCode < 58 && !e.Shift)
                 {
-                    double cellValuePct = (double)(e.KeyValue - 48);
+                    double cellValuePct = (double)((int)e.KeyCode - 48);
                     if (cellValuePct == 0.0)
                         cellValuePct = 10.0;
 
@@ -484,10 +484,15 @@ namespace tormemex.com.UI
                 // Users cannot type into cells. Values change only through the key and paste
                 // handlers, which clamp through SetCellValue.
                 dataGridView.EditMode = DataGridViewEditMode.EditProgrammatically;
+                // Mono's grid starts an edit on a typed key in any edit mode unless it is read-only.
+                dataGridView.ReadOnly = true;
                 dataGridView.Location = new System.Drawing.Point(47, 126);
                 dataGridView.Name = "dataGridView";
                 dataGridView.Size = new System.Drawing.Size(973, 391);
                 dataGridView.TabIndex = 0;
+                // Fills the panel or splitter panel that holds it. Under Mono a split panel has no
+                // size yet when the forms size the grid from it in their layout.
+                dataGridView.Dock = DockStyle.Fill;
             }
             catch (Exception ex)
             {
@@ -537,6 +542,7 @@ namespace tormemex.com.UI
                 // The Excel-style scheme is what lets the grid be bound directly as the chart's
                 // DataSource in KeyUp.
                 graph.DataSourceMode = DATASOURCE_SCHEME.DATASOURCE_SCHEME_EXCEL;
+                graph.Dock = DockStyle.Fill;
             }
             catch (Exception ex)
             {

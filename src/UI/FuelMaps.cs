@@ -340,6 +340,12 @@ namespace tormemex.com.UI
                         splitContainer1.Panel1.Controls.Add(_dataGridView);
                         splitContainer1.Panel2.Controls.Add(_graph);
                         pnlFormLayout.Controls.Add(splitContainer1);
+                        if (Setting.FuelMapsSplitterDistance > 0)
+                        {
+                            // Panel1 keeps its width when the form takes its saved size.
+                            splitContainer1.FixedPanel = FixedPanel.Panel1;
+                            splitContainer1.SplitterDistance = Setting.FuelMapsSplitterDistance;
+                        }
                         break;
                     case 2: //DataGridView and 3DGraph horizontal.
                         _dataGridView.Visible = true;
@@ -352,6 +358,12 @@ namespace tormemex.com.UI
                         splitContainer2.Panel1.Controls.Add(_dataGridView);
                         splitContainer2.Panel2.Controls.Add(_graph);
                         pnlFormLayout.Controls.Add(splitContainer2);
+                        if (Setting.FuelMapsSplitterDistance > 0)
+                        {
+                            // Panel1 keeps its width when the form takes its saved size.
+                            splitContainer2.FixedPanel = FixedPanel.Panel1;
+                            splitContainer2.SplitterDistance = Setting.FuelMapsSplitterDistance;
+                        }
                         break;
                 }
 
@@ -545,9 +557,11 @@ namespace tormemex.com.UI
                         // The value is truncated to an int, so 12.7 is stored as 12. The cell is
                         // rewritten with that same int, so the grid shows exactly what was stored.
                         _map.SetDataValue(e.ColumnIndex, e.RowIndex, (int)value);
-                        // This write raises CellValueChanged again. The value now parses to the
-                        // same int, so the second pass only repeats the same store.
+                        // This write raises CellValueChanged again (under Mono even when the value
+                        // is unchanged), so the guard keeps it from coming back here.
+                        _formLoading = true;
                         _dataGridView[e.ColumnIndex, e.RowIndex].Value = (int)value;
+                        _formLoading = false;
                         DataGridView_SetCompareMapCellColour(_dataGridView, e.ColumnIndex, e.RowIndex, _map.CompareMapDeltaValue(_compareMap, e.ColumnIndex, e.RowIndex));
                     }
                 }

@@ -347,6 +347,12 @@ namespace tormemex.com.UI
                         _splitContainer1.Panel1.Controls.Add(_dataGridView);
                         _splitContainer1.Panel2.Controls.Add(_graph);
                         pnlFormLayout.Controls.Add(_splitContainer1);
+                        if (Setting.IgnitionMapsSplitterDistance > 0)
+                        {
+                            // Panel1 keeps its width when the form takes its saved size.
+                            _splitContainer1.FixedPanel = FixedPanel.Panel1;
+                            _splitContainer1.SplitterDistance = Setting.IgnitionMapsSplitterDistance;
+                        }
                         break;
                     case 2: // One on top of the other.
                         _dataGridView.Visible = true;
@@ -358,6 +364,12 @@ namespace tormemex.com.UI
                         _splitContainer2.Panel1.Controls.Add(_dataGridView);
                         _splitContainer2.Panel2.Controls.Add(_graph);
                         pnlFormLayout.Controls.Add(_splitContainer2);
+                        if (Setting.IgnitionMapsSplitterDistance > 0)
+                        {
+                            // Panel1 keeps its width when the form takes its saved size.
+                            _splitContainer2.FixedPanel = FixedPanel.Panel1;
+                            _splitContainer2.SplitterDistance = Setting.IgnitionMapsSplitterDistance;
+                        }
                         break;
                 }
                 // Settings and the cell-detail label are added last so they always sit at the end
@@ -542,7 +554,9 @@ namespace tormemex.com.UI
                     if (double.TryParse(_dataGridView[e.ColumnIndex, e.RowIndex].Value.ToString().Replace(",", ""), out value))
                     {
                         _map.SetDataValue(e.ColumnIndex, e.RowIndex, value); // Which in turn updates the RawDataValues.
+                        _formLoading = true; // The write below raises CellValueChanged again.
                         _dataGridView[e.ColumnIndex, e.RowIndex].Value = value; // Normalises the number.  Otherwise user would see what they input which may differ from what was stored.
+                        _formLoading = false;
                         DataGridView_SetCompareMapCellColour(_dataGridView, e.ColumnIndex, e.RowIndex, _map.CompareMapDeltaValue(_compareMap, e.ColumnIndex, e.RowIndex));
                     }
                 }

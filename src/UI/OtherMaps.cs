@@ -392,6 +392,12 @@ namespace tormemex.com.UI
 						sc1.Panel1.Controls.Add(_dataGridView);
 						sc1.Panel2.Controls.Add(_graph);
 						pnlFormLayout.Controls.Add(sc1);
+						if (Setting.FuelMapsSplitterDistance > 0)
+						{
+							// Panel1 keeps its width when the form takes its saved size.
+							sc1.FixedPanel = FixedPanel.Panel1;
+							sc1.SplitterDistance = Setting.FuelMapsSplitterDistance;
+						}
 						break;
 					case 2:
 						_dataGridView.Visible = true;
@@ -403,6 +409,12 @@ namespace tormemex.com.UI
 						sc2.Panel1.Controls.Add(_dataGridView);
 						sc2.Panel2.Controls.Add(_graph);
 						pnlFormLayout.Controls.Add(sc2);
+						if (Setting.FuelMapsSplitterDistance > 0)
+						{
+							// Panel1 keeps its width when the form takes its saved size.
+							sc2.FixedPanel = FixedPanel.Panel1;
+							sc2.SplitterDistance = Setting.FuelMapsSplitterDistance;
+						}
 						break;
 				}
 				pnlFlowLayout.Controls.Add(_btnSettings);
@@ -602,7 +614,9 @@ namespace tormemex.com.UI
 					if (double.TryParse(_dataGridView[e.ColumnIndex, e.RowIndex].Value.ToString().Replace(",", ""), out convertedValue))
 					{
 						_map.SetDataValue(e.ColumnIndex, e.RowIndex, (int)convertedValue);
+						_formLoading = true;
 						_dataGridView[e.ColumnIndex, e.RowIndex].Value = (int)convertedValue;
+						_formLoading = false;
 						DataGridView_SetCompareMapCellColour(_dataGridView, e.ColumnIndex, e.RowIndex, _map.CompareMapDeltaValue(_compareMap, e.ColumnIndex, e.RowIndex));
 					}
 				}

@@ -79,9 +79,9 @@ namespace tormemex.com.Suzuki.SH705x
 
         public int RevertIgnitionValue(double value)
         {
-            // Inverse of ConvertIgnitionValue, truncating toward zero: 32.5 gives 128. Anything
-            // below -12.5 clamps to 0, and no upper bound is applied.
-            int result = (int)(((value + 12.5) / 90) * 256);
+            // Inverse of ConvertIgnitionValue, rounding to the nearest step: 32.5 gives 128.
+            // Anything below -12.5 clamps to 0, and no upper bound is applied.
+            int result = (int)Math.Round(((value + 12.5) / 90) * 256);
             if (result < 0) result = 0;
             return result;
         }

@@ -334,11 +334,11 @@ namespace tormemex.com.Suzuki.m32r
                     double value1 = this.DataValues[r, z];
                     double value2 = map.DataValues[r, z];
                     // Each result is a fraction of the other map's value; for example, 110 against
-                    // 100 gives 0.1. Any cell where the other map holds 0 yields 1 rather than
-                    // dividing by zero.
+                    // 100 gives 0.1. Both zero is no change, 0; otherwise a cell where the other
+                    // map holds 0 yields 1 rather than dividing by zero.
                     if (value1 == 0 && value2 == 0)
                     {
-                        results[r, z] = 1;
+                        results[r, z] = 0;
                     }
                     else if (value2 == 0)
                     {

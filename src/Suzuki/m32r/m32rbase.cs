@@ -91,9 +91,9 @@ namespace tormemex.com.Suzuki.m32r
         /// </summary>
         public int RevertIgnitionValue(double value)
         {
-            // The cast truncates toward zero, so a round trip can come out one step low, for
-            // example 7.5 giving 49 after floating-point error. Only the lower bound is clamped.
-            int result = (int)((value + 12.5) / 0.4);
+            // Rounds to the nearest step, so a converted value reverts to its own raw value: 7.5
+            // gives 50. Only the lower bound is clamped.
+            int result = (int)System.Math.Round((value + 12.5) / 0.4);
             if (result < 0)
             {
                 result = 0;

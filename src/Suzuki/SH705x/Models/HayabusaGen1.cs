@@ -115,13 +115,11 @@ namespace tormemex.com.Suzuki.SH705x.Models
             AddIgnitionMap(new IgnitionMap(this, 0x288CC, 1, "", 2, "Gear 1")); // 166092
             AddIgnitionMap(new IgnitionMap(this, 0x288CC, 1, "", 3, "Gear 1")); // 166092
             AddIgnitionMap(new IgnitionMap(this, 0x288B8, 1, "", 4, "Gear 1")); // 166072
-            AddIgnitionMap(new IgnitionMap(this, 0x288F4, 1, "", 1, "Gear 2")); // 166132
-            AddIgnitionMap(new IgnitionMap(this, 0x28908, 1, "", 2, "Gear 2")); // 166152
-            AddIgnitionMap(new IgnitionMap(this, 0x28908, 1, "", 3, "Gear 2")); // 166152
-            AddIgnitionMap(new IgnitionMap(this, 0x288F4, 1, "", 4, "Gear 2")); // 166132
+            AddIgnitionMap(new IgnitionMap(this, 0x288E0, 1, "", 1, "Gear 2")); // 166112
+            AddIgnitionMap(new IgnitionMap(this, 0x288F4, 1, "", 2, "Gear 2")); // 166132
+            AddIgnitionMap(new IgnitionMap(this, 0x288F4, 1, "", 3, "Gear 2")); // 166132
+            AddIgnitionMap(new IgnitionMap(this, 0x288E0, 1, "", 4, "Gear 2")); // 166112
 
-            // This location is also registered above for Gear 2, cylinders 2 and 3. Edits through
-            // either entry change the same bytes.
             AddIgnitionMap(new IgnitionMap(this, 0x28908, 1, "", 1, "Gear 3 & 4")); // 166152
             AddIgnitionMap(new IgnitionMap(this, 0x2891C, 1, "", 2, "Gear 3 & 4")); // 166172
             AddIgnitionMap(new IgnitionMap(this, 0x2891C, 1, "", 3, "Gear 3 & 4")); // 166172
