@@ -215,7 +215,7 @@ namespace tormemex.Tests
         [Fact]
         public void IgnitionConversionsRevertEveryRawValueToItself()
         {
-            foreach (IBinFile model in new MainForm().Models)
+            foreach (IBinFile model in new IBinFile[] { new tormemex.com.Suzuki.SH705x.Models.HayabusaGen1(), new tormemex.com.Suzuki.m32r.HayabusaGen2() })
                 for (int raw = 0; raw < 256; raw++)
                     Assert.Equal(raw, model.RevertIgnitionValue(model.ConvertIgnitionValue(raw)));
         }

@@ -56,11 +56,6 @@ namespace tormemex.com.UI
             UpdateView();
         }
 
-        public IList<IBinFile> Models
-        {
-            get { return _models; }
-        }
-
         /// <summary>
         /// Loads the file with the first model whose ID check accepts it, into a fresh instance
         /// for the image and another for the compare image. Returns false, changing nothing, when
