@@ -221,6 +221,14 @@ namespace tormemex.Tests
         }
 
         [Fact]
+        public void StpFuelWholeValuesRevertToRawValuesThatReadBackAsEntered()
+        {
+            IBinFile model = new tormemex.com.Suzuki.m32r.HayabusaGen2();
+            for (int value = 0; value < 200; value++)
+                Assert.Equal(value, Math.Round(model.ConvertSTPFuelValue(model.RevertSTPFuelValue(value))));
+        }
+
+        [Fact]
         public void FirstModelGearTwoTablesOfMapSelectOneHaveLocationsOfTheirOwn()
         {
             MainForm mainForm = NewImage("2002-2007");
@@ -252,6 +260,13 @@ namespace tormemex.Tests
 
             Assert.Equal(mainForm.BinFile.RevertInjectorBalanceValue(101), Reload(mainForm.BinFile).GetOtherMap("Injector Balance", 1, "C", 0, "").GetRawDataValue(0, 0));
             Assert.Equal(32768, Reload(mainForm.BinFile).GetOtherMap("Injector Balance", 0, "C", 0, "").GetRawDataValue(0, 0));
+
+            Choose(editor, "_cbxMapType", "STP Opening");
+            DataGridViewCell cell = grid.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).First(c => (double)c.Value % 1 != 0);
+            double opening = (double)cell.Value;
+            Select(grid, cell.ColumnIndex, cell.RowIndex);
+            Press(grid, Keys.Oemplus, '+');
+            Assert.Equal(Math.Round(opening) + 1, Math.Round(Reload(mainForm.BinFile).GetOtherMap("STP Opening", 0, "A", 0, "Gear 0").GetDataValue(cell.ColumnIndex, cell.RowIndex)));
             Choose(editor, "_cbxMapType", "STP Fuel");
             Assert.Equal("STP Fuel", Field<Super2d3dGraph>(editor, "_graph").Title);
             Assert.Equal(7, Combo(editor, "_cbxGearGroup").Items.Count);

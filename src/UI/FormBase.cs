@@ -373,6 +373,7 @@ namespace tormemex.com.UI
                         dataGridView[c, r].Style.BackColor = GetCellColor(compareMap[r, c]);
                     }
                 }
+                dataGridView.Invalidate();
             }
             catch (Exception ex)
             {

@@ -599,8 +599,8 @@ namespace tormemex.com.UI
 		}
 
 		/// <summary>
-		/// User edit path. Thousands separators are removed, the value is parsed, truncated to an
-		/// int and written to the map. The rounded value is then written back to the cell, which
+		/// User edit path. Thousands separators are removed, the value is parsed, rounded to the
+		/// nearest int and written to the map. The rounded value is then written back to the cell, which
 		/// raises this event again with the same value. Unparseable text is left in the cell and
 		/// not stored.
 		/// </summary>
@@ -613,9 +613,9 @@ namespace tormemex.com.UI
 					double convertedValue = 0;
 					if (double.TryParse(_dataGridView[e.ColumnIndex, e.RowIndex].Value.ToString().Replace(",", ""), out convertedValue))
 					{
-						_map.SetDataValue(e.ColumnIndex, e.RowIndex, (int)convertedValue);
+						_map.SetDataValue(e.ColumnIndex, e.RowIndex, (int)Math.Round(convertedValue));
 						_formLoading = true;
-						_dataGridView[e.ColumnIndex, e.RowIndex].Value = (int)convertedValue;
+						_dataGridView[e.ColumnIndex, e.RowIndex].Value = (int)Math.Round(convertedValue);
 						_formLoading = false;
 						DataGridView_SetCompareMapCellColour(_dataGridView, e.ColumnIndex, e.RowIndex, _map.CompareMapDeltaValue(_compareMap, e.ColumnIndex, e.RowIndex));
 					}

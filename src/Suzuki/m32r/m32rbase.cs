@@ -133,7 +133,7 @@ namespace tormemex.com.Suzuki.m32r
         /// </summary>
         public int RevertSTPFuelValue(double value)
         {
-            return (int)(value * 128.0d / 100.0d);
+            return (int)System.Math.Round(value * 128.0d / 100.0d);
         }
 
         /// <summary>
