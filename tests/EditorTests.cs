@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Super2d3dGraphLibrary;
 using tormemex.com.Interfaces;
@@ -81,6 +83,53 @@ namespace tormemex.Tests
             Press(grid, Keys.Divide, '/');
             Assert.Equal((int)(before[1] * 0.95), imageCell(1, 1));
             Assert.Equal(imageCell(5, 5), mainForm.CompareBinFile.GetFuelMap("IAP", 1, "B", 3, "Neutral/Clutch In").GetDataValue(5, 5));
+        }
+
+        [Fact]
+        public void EditsKeepTheirDecimalCommaInACultureThatWritesOne()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                UseSettings(0, false);
+                MainForm mainForm = NewImage("2008-2012");
+                DataGridView grid = Grid(OpenEditor<FuelMaps>(mainForm, "Fuel Maps"));
+                double fuel = (double)grid[1, 0].Value;
+                Select(grid, 1, 0);
+                Press(grid, Keys.D1);
+                grid = Grid(OpenEditor<IgnitionMaps>(mainForm, "Ignition Maps"));
+                double ignition = (double)grid[0, 0].Value;
+                Select(grid, 0, 0);
+                Press(grid, Keys.Oemplus, '+');
+
+                IBinFile image = Reload(mainForm.BinFile);
+                Assert.Equal((int)(fuel * 1.01), image.GetFuelMap("TPS", 0, "A", 1, "Gears 1-6").GetDataValue(1, 0));
+                Assert.Equal(image.ConvertIgnitionValue(image.RevertIgnitionValue(ignition + 1)), image.GetIgnitionMap(0, "A", 1, "Neutral/Clutch In").GetDataValue(0, 0), 6);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void AHeldKeyLeavesTheEditorsLayoutAndChartRefreshOnOnceReleased()
+        {
+            UseSettings(0, false);
+            MainForm mainForm = NewImage("2008-2012");
+            FuelMaps editor = OpenEditor<FuelMaps>(mainForm, "Fuel Maps");
+            DataGridView grid = Grid(editor);
+            int layouts = 0;
+            editor.Layout += delegate { layouts++; };
+
+            Raise(grid, "OnKeyDown", new KeyEventArgs(Keys.Right));
+            Raise(grid, "OnKeyDown", new KeyEventArgs(Keys.Right));
+            Raise(grid, "OnKeyUp", new KeyEventArgs(Keys.Right));
+            editor.PerformLayout();
+
+            Assert.NotEqual(0, layouts);
+            Assert.True(Field<Super2d3dGraph>(editor, "_graph").AutoRefresh);
         }
 
         [Fact]

@@ -152,9 +152,10 @@ namespace tormemex.com.Interfaces
 
 		public virtual void Load(string filePath)
 		{
+            ClearMaps();
             this.FilePath = filePath;
 
-            using (FileStream fs = File.Open(filePath, FileMode.Open))
+            using (FileStream fs = File.Open(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 using (BinaryReader br = new BinaryReader(fs))
                 {
@@ -176,8 +177,29 @@ namespace tormemex.com.Interfaces
 		/// </summary>
 		public virtual void Load(byte[] binFileData)
 		{
+            ClearMaps();
             this.BinaryData = binFileData;
 		}
+
+        /// <summary>
+        /// Each load starts with empty lists, so that the maps and settings a model registers after
+        /// loading are held once, and read the image just loaded.
+        /// </summary>
+        private void ClearMaps()
+        {
+            _fuelMapTypes.Clear();
+            _fuelMapGearGroups.Clear();
+            _fuelMapModes.Clear();
+            _ignitionMapGearGroups.Clear();
+            _ignitionMapModes.Clear();
+            _otherMapTypes.Clear();
+            _mapSelect.Clear();
+            _cylinders.Clear();
+            _fuelMaps.Clear();
+            _ignitionMaps.Clear();
+            _otherMaps.Clear();
+            _binSettings.Clear();
+        }
 
 		public virtual void Save()
 		{
@@ -286,18 +308,19 @@ namespace tormemex.com.Interfaces
             wildCardMap.AddMap(map);
 
             // A map with no gear group already has the same key as the all-gears group. Adding a
-            // per-cylinder group here would create a second entry with that key and make
-            // GetFuelMap throw.
+            // per-cylinder group here, for it or for a later map of its cylinder, would create a
+            // second entry with that key and make GetFuelMap throw.
             if (!string.IsNullOrEmpty(map.GearGroup))
             {
                 // Add per cylinder (all gears)
-                GroupMap cylindersMap = GetFuelMap(map.MapType, map.MapSelect, map.MapMode, map.Cylinder, string.Empty) as GroupMap;
-                if (cylindersMap == null)
+                IMap allGearsMap = GetFuelMap(map.MapType, map.MapSelect, map.MapMode, map.Cylinder, string.Empty);
+                GroupMap cylindersMap = allGearsMap as GroupMap;
+                if (allGearsMap == null)
                 {
                     cylindersMap = new GroupMap(map.MapType, map.MapSelect, map.MapMode, map.Cylinder, string.Empty);
                     this.FuelMaps.Add((IMap)cylindersMap);
                 }
-                cylindersMap.AddMap(map);
+                cylindersMap?.AddMap(map);
             }
 
             // Add for all cylinders and all gears
@@ -363,9 +386,11 @@ namespace tormemex.com.Interfaces
                 this.IgnitionMaps.Add((IMap)wildCardMap);
             }
 
-            // Add per cylinder (all gears)
-            GroupMap cylinderMap = GetIgnitionMap(map.MapSelect, map.MapMode, map.Cylinder, string.Empty) as GroupMap;
-            if (cylinderMap == null)
+            // Add per cylinder (all gears). A map with no gear group has that key itself and stands
+            // for all gears of its cylinder, so no group is made beside it.
+            IMap allGearsMap = string.IsNullOrEmpty(map.GearGroup) ? map : GetIgnitionMap(map.MapSelect, map.MapMode, map.Cylinder, string.Empty);
+            GroupMap cylinderMap = allGearsMap as GroupMap;
+            if (allGearsMap == null)
             {
                 cylinderMap = new GroupMap("Ignition", map.MapSelect, map.MapMode, map.Cylinder, string.Empty);
                 this.IgnitionMaps.Add((IMap)cylinderMap);
@@ -382,7 +407,7 @@ namespace tormemex.com.Interfaces
             // All groups are resolved first and filled afterwards. When keys coincide, the same
             // group receives the map more than once.
             wildCardMap.AddMap(map);
-            cylinderMap.AddMap(map);
+            cylinderMap?.AddMap(map);
             gearMap.AddMap(map);
             // Add per cylinder and per gear
             IgnitionMaps.Add(map);

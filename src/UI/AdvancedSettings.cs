@@ -85,7 +85,9 @@ namespace tormemex.com.UI
         {
             InitializeComponent();
 
-            ToolTip tooltip = new ToolTip();
+            // The tooltip goes into components, so that it is disposed with the dialog.
+            components = new Container();
+            ToolTip tooltip = new ToolTip(components);
             // Tooltips stay up for 10000 ms (10 seconds) so that long descriptions can be read.
             tooltip.AutoPopDelay = 10000;
 
@@ -135,10 +137,6 @@ namespace tormemex.com.UI
                     comboBox.Name = i.ToString();
                     comboBox.MouseEnter += new EventHandler(Control_MouseEnter);
                     comboBox.MouseLeave += new EventHandler(Control_MouseLeave);
-                    // The handler is attached before SelectedIndex is set below. Selecting the
-                    // current entry therefore raises SelectedIndexChanged and calls SetValue with
-                    // the value just read.
-                    comboBox.SelectedIndexChanged += new EventHandler(BinFileSettingList_SelectedIndexChanged);
                     SetControlHelpText(comboBox, binFileSetting.Description);
                     tooltip.SetToolTip(comboBox, binFileSetting.Description);
 
@@ -153,6 +151,9 @@ namespace tormemex.com.UI
                             comboBox.SelectedIndex = j;
                         }
                     }
+                    // The current entry is selected before the handler is attached, so it is not
+                    // written back through SetValue.
+                    comboBox.SelectedIndexChanged += new EventHandler(BinFileSettingList_SelectedIndexChanged);
                     innerFlp.Controls.Add(comboBox);
                     flpBinFileSettings.Controls.Add(innerFlp);
                 }

@@ -22,6 +22,7 @@ namespace tormemex.com.UI
         protected ExceptionViewer _exceptionViewer = null;
 
         DataGridViewSelectedCellCollection _selectedCells = null;
+        bool _layoutSuspended = false;
 
         public FormBase()
             : base()
@@ -208,14 +209,19 @@ namespace tormemex.com.UI
             try
             {
                 // Layout and chart refresh are suspended here and resumed in DataGridView_KeyUp.
-                // The two handlers are meant to be used as a pair.
-                this.SuspendLayout();
+                // The two handlers are meant to be used as a pair. A held key repeats KeyDown
+                // before its one KeyUp, so layout is suspended on the first KeyDown only.
+                if (!_layoutSuspended)
+                {
+                    this.SuspendLayout();
+                    _graph.SuspendLayout();
+                    _layoutSuspended = true;
+                }
                 // The selection is stored so that KeyUp can reselect the same cells after the
                 // edit.
                 _selectedCells = _dataGridView.SelectedCells;
 
                 _graph.AutoRefresh = false;
-                _graph.SuspendLayout();
 
                 // get min row, and col index
                 int rowIndexMin = Int32.MaxValue;
@@ -301,15 +307,17 @@ namespace tormemex.com.UI
         }
 
         /// <summary>
-        /// Ends the edit started in KeyDown. When the chart is visible it is rebound to the grid
-        /// and redrawn, so it shows the edited values.
+        /// Ends the edit started in KeyDown. The chart's layout and refresh come back on, shown or
+        /// not; when it is visible it is rebound to the grid and redrawn, so it shows the edited
+        /// values.
         /// </summary>
         protected void DataGridView_KeyUp(DataGridView dataGridView, KeyEventArgs e)
         {
+            _graph.ResumeLayout();
+            _graph.AutoRefresh = true;
             if (_graph.Visible)
             {
                 _graph.DataSource = dataGridView;
-                _graph.ResumeLayout();
                 _graph.RefreshChart();
             }
 
@@ -322,6 +330,7 @@ namespace tormemex.com.UI
             }
 
             this.ResumeLayout();
+            _layoutSuspended = false;
         }
 
         /// <summary>

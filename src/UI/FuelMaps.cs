@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 using tormemex.com.Utilities;
@@ -552,7 +553,7 @@ namespace tormemex.com.UI
                     // Thousands separators are removed before parsing, so "1,234" is read as 1234.
                     // Anything that still fails to parse leaves both the map and the cell
                     // unchanged.
-                    if (double.TryParse(_dataGridView[e.ColumnIndex, e.RowIndex].Value.ToString().Replace(",", ""), out value))
+                    if (double.TryParse(_dataGridView[e.ColumnIndex, e.RowIndex].Value.ToString().Replace(NumberFormatInfo.CurrentInfo.NumberGroupSeparator, ""), out value))
                     {
                         // The value is truncated to an int, so 12.7 is stored as 12. The cell is
                         // rewritten with that same int, so the grid shows exactly what was stored.
@@ -685,6 +686,7 @@ namespace tormemex.com.UI
                     LayoutForm();
                     SelectedMap_Changed(sender, e);
                 }
+                settings.Dispose();
             }
             catch (Exception ex)
             {

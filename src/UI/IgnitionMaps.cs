@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -548,10 +549,10 @@ namespace tormemex.com.UI
                 if (_formLoading == false)
                 {
                     double value = 0;
-                    // Commas are removed because the "n1" format inserts group separators, e.g.
-                    // "1,234.5" parses as 1234.5. Text that does not parse is left in the cell and
-                    // is not stored in the map.
-                    if (double.TryParse(_dataGridView[e.ColumnIndex, e.RowIndex].Value.ToString().Replace(",", ""), out value))
+                    // The culture's group separators are removed because the "n1" format inserts
+                    // them, e.g. "1,234.5" parses as 1234.5. Text that does not parse is left in the
+                    // cell and is not stored in the map.
+                    if (double.TryParse(_dataGridView[e.ColumnIndex, e.RowIndex].Value.ToString().Replace(NumberFormatInfo.CurrentInfo.NumberGroupSeparator, ""), out value))
                     {
                         _map.SetDataValue(e.ColumnIndex, e.RowIndex, value); // Which in turn updates the RawDataValues.
                         _formLoading = true; // The write below raises CellValueChanged again.
@@ -652,6 +653,7 @@ namespace tormemex.com.UI
                     LayoutForm();
                     SelectedMap_Changed(sender, e);
                 }
+                settings.Dispose();
             }
             catch (Exception exception)
             {

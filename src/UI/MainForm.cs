@@ -105,7 +105,8 @@ namespace tormemex.com.UI
         }
 
         /// <summary>
-        /// Each image needs an instance of its own, since every Load registers the maps again.
+        /// Each image needs an instance of its own, since a Load replaces the image and maps that
+        /// the open editors were given.
         /// </summary>
         private static IBinFile CreateInstance(IBinFile model)
         {

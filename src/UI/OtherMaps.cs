@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using tormemex.com.Utilities;
 using Microsoft.Win32;
@@ -392,11 +393,11 @@ namespace tormemex.com.UI
 						sc1.Panel1.Controls.Add(_dataGridView);
 						sc1.Panel2.Controls.Add(_graph);
 						pnlFormLayout.Controls.Add(sc1);
-						if (Setting.FuelMapsSplitterDistance > 0)
+						if (Setting.OtherMapsSplitterDistance > 0)
 						{
 							// Panel1 keeps its width when the form takes its saved size.
 							sc1.FixedPanel = FixedPanel.Panel1;
-							sc1.SplitterDistance = Setting.FuelMapsSplitterDistance;
+							sc1.SplitterDistance = Setting.OtherMapsSplitterDistance;
 						}
 						break;
 					case 2:
@@ -409,11 +410,11 @@ namespace tormemex.com.UI
 						sc2.Panel1.Controls.Add(_dataGridView);
 						sc2.Panel2.Controls.Add(_graph);
 						pnlFormLayout.Controls.Add(sc2);
-						if (Setting.FuelMapsSplitterDistance > 0)
+						if (Setting.OtherMapsSplitterDistance > 0)
 						{
 							// Panel1 keeps its width when the form takes its saved size.
 							sc2.FixedPanel = FixedPanel.Panel1;
-							sc2.SplitterDistance = Setting.FuelMapsSplitterDistance;
+							sc2.SplitterDistance = Setting.OtherMapsSplitterDistance;
 						}
 						break;
 				}
@@ -446,8 +447,7 @@ namespace tormemex.com.UI
 					SplitContainer sp = sender as SplitContainer;
 					if (sp != null)
 					{
-						// The distance is stored in the FuelMapsSplitterDistance setting.
-						Setting.FuelMapsSplitterDistance = sp.SplitterDistance;
+						Setting.OtherMapsSplitterDistance = sp.SplitterDistance;
 					}
 				}
 			}
@@ -558,11 +558,12 @@ namespace tormemex.com.UI
 			{
 				if (!_formLoading)
 				{
-					_map = BinFile.GetOtherMap(MapType, MapSelect, MapMode, Cylinder, GearGroup);
-					_compareMap = CompareBinFile.GetOtherMap(MapType, MapSelect, MapMode, Cylinder, GearGroup);
+					IMap map = BinFile.GetOtherMap(MapType, MapSelect, MapMode, Cylinder, GearGroup);
 
-					if (_map != null)
+					if (map != null)
 					{
+						_map = map;
+						_compareMap = CompareBinFile.GetOtherMap(MapType, MapSelect, MapMode, Cylinder, GearGroup);
 						// Filling the grid raises CellValueChanged for every cell. The flag keeps
 						// those writes from being sent back to the map.
 						_formLoading = true;
@@ -611,7 +612,7 @@ namespace tormemex.com.UI
 				if (!_formLoading)
 				{
 					double convertedValue = 0;
-					if (double.TryParse(_dataGridView[e.ColumnIndex, e.RowIndex].Value.ToString().Replace(",", ""), out convertedValue))
+					if (double.TryParse(_dataGridView[e.ColumnIndex, e.RowIndex].Value.ToString().Replace(NumberFormatInfo.CurrentInfo.NumberGroupSeparator, ""), out convertedValue))
 					{
 						_map.SetDataValue(e.ColumnIndex, e.RowIndex, (int)Math.Round(convertedValue));
 						_formLoading = true;
@@ -741,6 +742,7 @@ namespace tormemex.com.UI
 					LayoutForm();
 					SelectedMap_Changed(sender, e);
 				}
+				settings.Dispose();
 			}
 			catch (Exception ex)
 			{

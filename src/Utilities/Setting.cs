@@ -163,6 +163,17 @@ namespace tormemex.com.Utilities
                 Registry.SetIntValue("OtherMaps.FormLayout", value);
             }
         }
+        public static int OtherMapsSplitterDistance
+        {
+            get
+            {
+                return Registry.GetIntValue("OtherMaps.SplitterDistance");
+            }
+            set
+            {
+                Registry.SetIntValue("OtherMaps.SplitterDistance", value);
+            }
+        }
         
 
         #endregion

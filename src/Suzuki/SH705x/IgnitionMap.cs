@@ -130,8 +130,8 @@ namespace tormemex.com.Suzuki.SH705x
             // Reading DataValues first builds the cache from the image if needed, so the index
             // below always has an array to write into.
             DataValues[row, column] = value;
-            // The engineering value is converted back to a raw byte. That byte is then clamped, so
-            // the cached double and the stored byte may not match.
+            // The engineering value is converted back to a raw byte. That byte is then clamped, and
+            // the cached double follows the stored byte.
             SetRawDataValue(column, row, _binFile.RevertIgnitionValue(value));
         }
 
@@ -145,6 +145,11 @@ namespace tormemex.com.Suzuki.SH705x
             RawDataValues[row, column] = value;
             int index = DataLocation + (row * ColumnCount + column);
             _binFile.SetByte(index, (byte)value);
+            // A converted table already read follows the value just stored.
+            if (_dataValues != null)
+            {
+                _dataValues[row, column] = GetDataValue(column, row);
+            }
         }
         #endregion
     }

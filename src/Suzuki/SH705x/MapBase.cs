@@ -232,6 +232,11 @@ namespace tormemex.com.Suzuki.SH705x
             RawDataValues[row, column] = value;
             int offset = DataLocation + ((row * ColumnCount) + column) * 2;
             _binFile.SetHalfWord(offset, value);
+            // A converted table already read follows the value just stored.
+            if (_dataValues != null)
+            {
+                _dataValues[row, column] = GetDataValue(column, row);
+            }
         }
 
         /// <summary>

@@ -40,8 +40,7 @@ namespace tormemex.com.Suzuki.m32r
             // just loaded.
             base.Load(filePath);
 
-            // Each load calls Initialize again, which adds the full set of maps and settings to
-            // this instance a second time.
+            // The base load empties the lists, so Initialize registers one set for this image.
             this.Initialize();
         }
 

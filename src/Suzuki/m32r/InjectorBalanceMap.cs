@@ -137,8 +137,8 @@ namespace tormemex.com.Suzuki.m32r
         //Set scaled data
         public override void SetDataValue(int column, int row, double value)
         {
-            // Reading DataValues builds the cache if it is null. The stored scaled value is the
-            // one given, before any revert.
+            // Reading DataValues builds the cache if it is null. The raw setter then replaces the
+            // value given with the one read back from what it stored.
             DataValues[row, column] = value;
             // The revert's integer result is passed to the raw setter, which decides the range of
             // the byte stored.

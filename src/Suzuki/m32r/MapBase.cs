@@ -266,8 +266,8 @@ namespace tormemex.com.Suzuki.m32r
             }
             set
             {
-                // Writes only the raw cache and the file. A DataValues array that is already
-                // cached stays stale until ResetMapData.
+                // Writes the raw cache and the file. SetRawDataValue keeps a DataValues array
+                // already read in step.
                 this._rawDataValues = value;
                 //row
                 for (int row = 0; row < RowCount; row++)
@@ -300,8 +300,8 @@ namespace tormemex.com.Suzuki.m32r
 
         public virtual void SetDataValue(int column, int row, double value)
         {
-            // Negatives become 0. The int cast truncates toward zero, so 12.9 is cached as 12.9
-            // but written as 12.
+            // Negatives become 0. The int cast truncates toward zero, so 12.9 is written, and then
+            // cached, as 12.
             if (value < 0) value = 0;
             DataValues[row, column] = value;
             this.SetRawDataValue(column, row, (int)value);
@@ -315,6 +315,11 @@ namespace tormemex.com.Suzuki.m32r
             RawDataValues[row, column] = value;
             int dataLocation = DataLocation + ((row * ColumnCount + column) * 2);
             _binFile.SetHalfWord(dataLocation, value);
+            // A converted table already read follows the value just stored.
+            if (_dataValues != null)
+            {
+                _dataValues[row, column] = GetDataValue(column, row);
+            }
         }
 
         public virtual double[,] CompareMapDelta(Interfaces.IMap map)

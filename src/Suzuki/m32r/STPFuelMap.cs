@@ -157,8 +157,8 @@ namespace tormemex.com.Suzuki.m32r
             // Reading DataValues first builds the scaled cache if it is still null, so the index
             // is valid here.
             DataValues[row, column] = value;
-            // The scaled cache holds the value as given. Only the byte written to the image goes
-            // through the revert and the clamp.
+            // The value goes through the revert and the clamp, and the scaled cache then holds
+            // the value of the byte written to the image.
             SetRawDataValue(column, row, _binFile.RevertSTPFuelValue(value));
         }
 
@@ -182,6 +182,11 @@ namespace tormemex.com.Suzuki.m32r
             // the same byte.
             int location = DataLocation + ((row * ColumnCount) + column);
             _binFile.SetByte(location, (byte) value);
+            // A converted table already read follows the value just stored.
+            if (_dataValues != null)
+            {
+                _dataValues[row, column] = GetDataValue(column, row);
+            }
         }
     }
 }

@@ -132,7 +132,7 @@ namespace tormemex.com.Suzuki.m32r
         public override void SetDataValue(int column, int row, double value)
         {
             DataValues[row, column] = value;
-            // The reverted value is truncated toward zero before it is clamped to a byte.
+            // The reverted value is rounded, then clamped to a byte, which the cache then holds.
             SetRawDataValue(column, row, (int)_binFile.RevertSTPPositionValue(value));
         }
 
@@ -151,6 +151,11 @@ namespace tormemex.com.Suzuki.m32r
             RawDataValues[row, column] = value;
             int offset = DataLocation + (row * ColumnCount + column);
             _binFile.SetByte(offset, (byte)value);
+            // A converted table already read follows the value just stored.
+            if (_dataValues != null)
+            {
+                _dataValues[row, column] = GetDataValue(column, row);
+            }
         }
         #endregion
     }

@@ -106,8 +106,8 @@ namespace tormemex.com.Suzuki.m32r
         /// </summary>
         public double ConvertSTPPositionValue(int value)
         {
-            // The 0–255 byte range maps to 0–100. The revert truncates, so round trips can lose
-            // one count.
+            // The 0–255 byte range maps to 0–100. The revert rounds, so a converted value reverts
+            // to its own raw value.
             return value * 100.0d / 255.0d;
         }
 
@@ -116,7 +116,7 @@ namespace tormemex.com.Suzuki.m32r
         /// </summary>
         public int RevertSTPPositionValue(double value)
         {
-            return (int)(value * 255.0d / 100.0d);
+            return (int)System.Math.Round(value * 255.0d / 100.0d);
         }
 
         /// <summary>
