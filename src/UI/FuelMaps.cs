@@ -550,7 +550,8 @@ namespace tormemex.com.UI
                 if (!_formLoading)
                 {
                     double value = 0.0;
-                    // Thousands separators are removed before parsing, so "1,234" is read as 1234.
+                    // The culture's thousands separators are removed before parsing, so "1,234"
+                    // is read as 1234 and, where the culture writes a decimal comma, "12,7" as 12.7.
                     // Anything that still fails to parse leaves both the map and the cell
                     // unchanged.
                     if (double.TryParse(_dataGridView[e.ColumnIndex, e.RowIndex].Value.ToString().Replace(NumberFormatInfo.CurrentInfo.NumberGroupSeparator, ""), out value))
