@@ -246,7 +246,7 @@ namespace tormemex.com.Interfaces
 
         public void SetByte(int location, byte value)
         {
-            this.BinaryData[location] = (byte)value;
+            this.BinaryData[location] = value;
         }
 
         /// <summary>
@@ -303,7 +303,7 @@ namespace tormemex.com.Interfaces
             if (wildCardMap == null)
             {
                 wildCardMap = new GroupMap(map.MapType, map.MapSelect, map.MapMode, 0, map.GearGroup);
-                this.FuelMaps.Add((IMap)wildCardMap);
+                this.FuelMaps.Add(wildCardMap);
             }
             wildCardMap.AddMap(map);
 
@@ -318,7 +318,7 @@ namespace tormemex.com.Interfaces
                 if (allGearsMap == null)
                 {
                     cylindersMap = new GroupMap(map.MapType, map.MapSelect, map.MapMode, map.Cylinder, string.Empty);
-                    this.FuelMaps.Add((IMap)cylindersMap);
+                    this.FuelMaps.Add(cylindersMap);
                 }
                 cylindersMap?.AddMap(map);
             }
@@ -328,7 +328,7 @@ namespace tormemex.com.Interfaces
             if (gearsMap == null)
             {
                 gearsMap = new GroupMap(map.MapType, map.MapSelect, map.MapMode, 0, string.Empty);
-                this.FuelMaps.Add((IMap)gearsMap);
+                this.FuelMaps.Add(gearsMap);
             }
             gearsMap.AddMap(map);
 
@@ -342,7 +342,7 @@ namespace tormemex.com.Interfaces
         /// </summary>
         public IMap GetFuelMap(string mapType, int mapSelect, string mapMode, int cylinder, string gearGroup)
         {
-            IEnumerable<IMap> foundMaps = FuelMaps.Cast<IMap>().Where(map => map.MapType == mapType && map.MapSelect == mapSelect && map.MapMode == mapMode && map.Cylinder == cylinder && map.GearGroup == gearGroup);
+            IEnumerable<IMap> foundMaps = FuelMaps.Where(map => map.MapType == mapType && map.MapSelect == mapSelect && map.MapMode == mapMode && map.Cylinder == cylinder && map.GearGroup == gearGroup);
             IMap map = foundMaps.SingleOrDefault();
             if (map != null)
             {
@@ -383,7 +383,7 @@ namespace tormemex.com.Interfaces
             if (wildCardMap == null)
             {
                 wildCardMap = new GroupMap("Ignition", map.MapSelect, map.MapMode, 0, map.GearGroup);
-                this.IgnitionMaps.Add((IMap)wildCardMap);
+                this.IgnitionMaps.Add(wildCardMap);
             }
 
             // Add per cylinder (all gears). A map with no gear group has that key itself and stands
@@ -393,7 +393,7 @@ namespace tormemex.com.Interfaces
             if (allGearsMap == null)
             {
                 cylinderMap = new GroupMap("Ignition", map.MapSelect, map.MapMode, map.Cylinder, string.Empty);
-                this.IgnitionMaps.Add((IMap)cylinderMap);
+                this.IgnitionMaps.Add(cylinderMap);
             }
 
             // Add for all cylinders and all gears
@@ -401,7 +401,7 @@ namespace tormemex.com.Interfaces
             if (gearMap == null)
             {
                 gearMap = new GroupMap("Ignition", map.MapSelect, map.MapMode, 0, string.Empty);
-                this.IgnitionMaps.Add((IMap)gearMap);
+                this.IgnitionMaps.Add(gearMap);
             }
 
             // All groups are resolved first and filled afterwards. When keys coincide, the same
@@ -415,7 +415,7 @@ namespace tormemex.com.Interfaces
 
         public IMap GetIgnitionMap(int mapSelect, string mapMode, int cylinder, string gearGroup)
         {
-            IEnumerable<IMap> foundMaps = IgnitionMaps.Cast<IMap>().Where(map => map.MapSelect == mapSelect && map.MapMode == mapMode && map.Cylinder == cylinder && map.GearGroup == gearGroup);
+            IEnumerable<IMap> foundMaps = IgnitionMaps.Where(map => map.MapSelect == mapSelect && map.MapMode == mapMode && map.Cylinder == cylinder && map.GearGroup == gearGroup);
             IMap map = foundMaps.SingleOrDefault();
             if (map != null)
             {
@@ -440,7 +440,7 @@ namespace tormemex.com.Interfaces
 
         public IMap GetOtherMap(string mapType, int mapSelect, string mapMode, int cylinder, string gearGroup)
         {
-            IEnumerable<IMap> foundMaps = OtherMaps.Cast<IMap>().Where(map => map.MapType == mapType && map.MapSelect == mapSelect && map.MapMode == mapMode && map.Cylinder == cylinder && map.GearGroup == gearGroup);
+            IEnumerable<IMap> foundMaps = OtherMaps.Where(map => map.MapType == mapType && map.MapSelect == mapSelect && map.MapMode == mapMode && map.Cylinder == cylinder && map.GearGroup == gearGroup);
             IMap map = foundMaps.SingleOrDefault();
             if (map != null)
             {

@@ -236,13 +236,13 @@ namespace tormemex.com.UI
                         colIndexMin = cell.ColumnIndex;
                 }
 
-                // Key values 48 to 57 are the top-row digits 0 to 9. With Shift held they become
+                // Keys D0 to D9 are the top-row digits 0 to 9. With Shift held they become
                 // symbols, so those are left out. Digit n changes the selection by n percent, and
                 // 0 means 10 percent. With Ctrl held the change is a decrease, so Ctrl+5 scales by
                 // 0.95. The key code is read without the modifiers, which Mono's KeyValue keeps.
-                if ((int)e.KeyCode >= 48 && (int)e.KeyCode < 58 && !e.Shift)
+                if (e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9 && !e.Shift)
                 {
-                    double cellValuePct = (double)((int)e.KeyCode - 48);
+                    double cellValuePct = e.KeyCode - Keys.D0;
                     if (cellValuePct == 0.0)
                         cellValuePct = 10.0;
 
@@ -422,7 +422,7 @@ namespace tormemex.com.UI
                         colorDifference = 255;
                     // Positive differences fade toward blue. At the 255 cap, 255 * 0.65 truncates
                     // to 165, which gives (0, 90, 255).
-                    color = Color.FromArgb(255 - (int)colorDifference, 255 - (int)((double)colorDifference * 0.65), 255);
+                    color = Color.FromArgb(255 - colorDifference, 255 - (int)(colorDifference * 0.65), 255);
                 }
                 else if (percentageDifference < 0.0)
                 {
@@ -431,7 +431,7 @@ namespace tormemex.com.UI
                     colorDifference = Math.Abs((int)(percentageDifference * maxPercentageDifference));
                     if (colorDifference > 255)
                         colorDifference = 255;
-                    color = Color.FromArgb(255, 255 - (int)colorDifference, 255 - (int)colorDifference);
+                    color = Color.FromArgb(255, 255 - colorDifference, 255 - colorDifference);
                 }
             }
             catch(Exception ex)

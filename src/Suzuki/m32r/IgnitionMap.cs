@@ -134,7 +134,7 @@ namespace tormemex.com.Suzuki.m32r
         {
             DataValues[row, column] = value;
             // The reverted value is rounded, then clamped to a byte, which the cache then holds.
-            SetRawDataValue(column, row, (int)_binFile.RevertIgnitionValue(value));
+            SetRawDataValue(column, row, _binFile.RevertIgnitionValue(value));
         }
 
         public override void SetRawDataValue(int column, int row, int value)

@@ -133,7 +133,7 @@ namespace tormemex.com.Suzuki.m32r
         {
             DataValues[row, column] = value;
             // The reverted value is rounded, then clamped to a byte, which the cache then holds.
-            SetRawDataValue(column, row, (int)_binFile.RevertSTPPositionValue(value));
+            SetRawDataValue(column, row, _binFile.RevertSTPPositionValue(value));
         }
 
         public override void SetRawDataValue(int column, int row, int value)
