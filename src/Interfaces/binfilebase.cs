@@ -79,8 +79,7 @@ namespace tormemex.com.Interfaces
         {
             get
             {
-                IEnumerable<IMap> maps = FuelMaps.Where(map => map.MapType == "TPS");
-                return maps.ToList();
+                return FuelMaps.Where(map => map.MapType == "TPS").ToList();
             }
         }
 
@@ -88,8 +87,7 @@ namespace tormemex.com.Interfaces
         {
             get
             {
-                IEnumerable<IMap> maps = FuelMaps.Where(map => map.MapType == "IAP");
-                return maps.ToList();
+                return FuelMaps.Where(map => map.MapType == "IAP").ToList();
             }
         }
 

@@ -518,14 +518,7 @@ namespace tormemex.com.UI
                         LoadMapInDataGridView(_map, _dataGridView, "n1");
                         DataGridView_SetCompareMapCellColours(_dataGridView, _map.CompareMapDelta(_compareMap));
                         SetSelectedCellDetails();
-                        if (_graph.Visible)
-                        {
-                            _graph.DataSource = _dataGridView;
-                        }
-                        else
-                        {
-                            _graph.DataSource = _dataGridView; // Note, we set the data source regardless so that we can have a live view.
-                        }
+                        _graph.DataSource = _dataGridView; // Note, we set the data source regardless so that we can have a live view.
                         _graph.XAxisTitle = "TPS";
                         _graph.YAxisTitle = "Ignition Advance";
                         _graph.ZAxisTitle = "RPM";

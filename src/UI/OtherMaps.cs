@@ -572,16 +572,9 @@ namespace tormemex.com.UI
 						DataGridView_SetCompareMapCellColours(_dataGridView, _map.CompareMapDelta(_compareMap));
 						SetSelectedCellDetails();
 
-						if (_graph.Visible)
-						{
-							// The graph reads its points from the grid, so it must be bound after
-							// LoadMapInDataGridView.
-							_graph.DataSource = _dataGridView;
-						}
-						else
-						{
-							_graph.DataSource = _dataGridView;
-						}
+						// The graph reads its points from the grid, so it must be bound after
+						// LoadMapInDataGridView.
+						_graph.DataSource = _dataGridView;
 
 						_graph.Title = _map.MapType;
 						_graph.XAxisTitle = MapType;

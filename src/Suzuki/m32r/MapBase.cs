@@ -257,8 +257,7 @@ namespace tormemex.com.Suzuki.m32r
                         //columns:data is always stored row by row
                         for (int column = 0; column < ColumnCount; column++)
                         {
-                            int dataValue = GetRawDataValue(column, row);
-                            _rawDataValues[row, column] =dataValue;
+                            _rawDataValues[row, column] = GetRawDataValue(column, row);
                         }
                     }
                 }
@@ -294,8 +293,7 @@ namespace tormemex.com.Suzuki.m32r
             // Cells are stored row after row, 2 bytes each. With ColumnCount 16, row 2, column 3:
             // DataLocation + (2*16+3)*2 = DataLocation + 70.
             int dataLocation = DataLocation + ((row * ColumnCount + column) * 2);
-            int dataValue = _binFile.GetHalfWord(dataLocation);
-            return dataValue;
+            return _binFile.GetHalfWord(dataLocation);
         }
 
         public virtual void SetDataValue(int column, int row, double value)
