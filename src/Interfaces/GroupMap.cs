@@ -32,11 +32,11 @@ namespace tormemex.com.Interfaces
 
         #region Properties
 
-        public GroupMap(string mapType, int ms, string mode, int cylinder, string gearGroup)
+        public GroupMap(string mapType, int mapSelect, string mapMode, int cylinder, string gearGroup)
         {
             MapType = mapType;
-            MapSelect = ms;
-            MapMode = mode;
+            MapSelect = mapSelect;
+            MapMode = mapMode;
             Cylinder = cylinder;
             GearGroup = gearGroup;
         }

@@ -29,14 +29,14 @@ namespace tormemex.com.UI
         {
         }
 
-        public FormBase(Form parent, IBinFile binFile, IBinFile compareBinFIle)
+        public FormBase(Form parent, IBinFile binFile, IBinFile compareBinFile)
             : base()
         {
             InitializeComponent();
             _parent = parent;
 
             _binFile = binFile;
-            _compareBinFile = compareBinFIle;
+            _compareBinFile = compareBinFile;
         }
 
         public IBinFile BinFile

@@ -276,50 +276,50 @@ namespace tormemex.com.UI
                 pnlFlowLayout.Controls.Clear();
                 pnlFormLayout.Controls.Clear();
 
-                Label _lblMapSelect;
-                Label _lblMapMode;
-                Label _lblCylinder;
-                Label _lblGearGroup;
+                Label lblMapSelect;
+                Label lblMapMode;
+                Label lblCylinder;
+                Label lblGearGroup;
 
                 // A selector with a single option is left off the toolbar. Its combo box still
                 // exists and still supplies its only value.
                 if (BinFile.MapSelect.Count > 1)
                 {
-                    _lblMapSelect = new Label();
-                    _lblMapSelect.Text = "Map Select:";
-                    _lblMapSelect.Padding = new Padding(0, 8, 0, 0);
-                    _lblMapSelect.AutoSize = true;
-                    pnlFlowLayout.Controls.Add(_lblMapSelect);
+                    lblMapSelect = new Label();
+                    lblMapSelect.Text = "Map Select:";
+                    lblMapSelect.Padding = new Padding(0, 8, 0, 0);
+                    lblMapSelect.AutoSize = true;
+                    pnlFlowLayout.Controls.Add(lblMapSelect);
                     pnlFlowLayout.Controls.Add(_cbxMapSelect);
                 }
 
                 if (BinFile.IgnitionMapModes.Count > 1)
                 {
-                    _lblMapMode = new Label();
-                    _lblMapMode.Text = "Map Mode:";
-                    _lblMapMode.Padding = new Padding(0, 8, 0, 0);
-                    _lblMapMode.AutoSize = true;
-                    pnlFlowLayout.Controls.Add(_lblMapMode);
+                    lblMapMode = new Label();
+                    lblMapMode.Text = "Map Mode:";
+                    lblMapMode.Padding = new Padding(0, 8, 0, 0);
+                    lblMapMode.AutoSize = true;
+                    pnlFlowLayout.Controls.Add(lblMapMode);
                     pnlFlowLayout.Controls.Add(_cbxMapMode);
                 }
 
                 if (Setting.IgnitionMapsUnfiyCylinderMaps == false && BinFile.Cylinders.Count > 1)
                 {
-                    _lblCylinder = new Label();
-                    _lblCylinder.Text = "Cylinder:";
-                    _lblCylinder.Padding = new Padding(0, 8, 0, 0);
-                    _lblCylinder.AutoSize = true;
-                    pnlFlowLayout.Controls.Add(_lblCylinder);
+                    lblCylinder = new Label();
+                    lblCylinder.Text = "Cylinder:";
+                    lblCylinder.Padding = new Padding(0, 8, 0, 0);
+                    lblCylinder.AutoSize = true;
+                    pnlFlowLayout.Controls.Add(lblCylinder);
                     pnlFlowLayout.Controls.Add(_cbxCylinder);
                 }
 
                 if (Setting.IgnitionMapsUnfiyGearGroupMaps == false && BinFile.IgnitionMapGearGroups.Count > 1)
                 {
-                    _lblGearGroup = new Label();
-                    _lblGearGroup.Text = "Gear Group:";
-                    _lblGearGroup.Padding = new Padding(0, 8, 0, 0);
-                    _lblGearGroup.AutoSize = true;
-                    pnlFlowLayout.Controls.Add(_lblGearGroup);
+                    lblGearGroup = new Label();
+                    lblGearGroup.Text = "Gear Group:";
+                    lblGearGroup.Padding = new Padding(0, 8, 0, 0);
+                    lblGearGroup.AutoSize = true;
+                    pnlFlowLayout.Controls.Add(lblGearGroup);
                     pnlFlowLayout.Controls.Add(_cbxGearGroup);
                 }
 
@@ -341,35 +341,35 @@ namespace tormemex.com.UI
                     case 1: // Side by side
                         _dataGridView.Visible = true;
                         _graph.Visible = true;
-                        SplitContainer _splitContainer1 = new SplitContainer();
-                        _splitContainer1.SplitterMoved += new SplitterEventHandler(this.splitterContainer_SplitterMoved);
-                        _splitContainer1.Dock = DockStyle.Fill;
-                        _splitContainer1.Orientation = Orientation.Vertical;
-                        _splitContainer1.Panel1.Controls.Add(_dataGridView);
-                        _splitContainer1.Panel2.Controls.Add(_graph);
-                        pnlFormLayout.Controls.Add(_splitContainer1);
+                        SplitContainer splitContainer1 = new SplitContainer();
+                        splitContainer1.SplitterMoved += new SplitterEventHandler(this.splitterContainer_SplitterMoved);
+                        splitContainer1.Dock = DockStyle.Fill;
+                        splitContainer1.Orientation = Orientation.Vertical;
+                        splitContainer1.Panel1.Controls.Add(_dataGridView);
+                        splitContainer1.Panel2.Controls.Add(_graph);
+                        pnlFormLayout.Controls.Add(splitContainer1);
                         if (Setting.IgnitionMapsSplitterDistance > 0)
                         {
                             // Panel1 keeps its width when the form takes its saved size.
-                            _splitContainer1.FixedPanel = FixedPanel.Panel1;
-                            _splitContainer1.SplitterDistance = Setting.IgnitionMapsSplitterDistance;
+                            splitContainer1.FixedPanel = FixedPanel.Panel1;
+                            splitContainer1.SplitterDistance = Setting.IgnitionMapsSplitterDistance;
                         }
                         break;
                     case 2: // One on top of the other.
                         _dataGridView.Visible = true;
                         _graph.Visible = true;
-                        SplitContainer _splitContainer2 = new SplitContainer();
-                        _splitContainer2.SplitterMoved += new SplitterEventHandler(this.splitterContainer_SplitterMoved);
-                        _splitContainer2.Dock = DockStyle.Fill;
-                        _splitContainer2.Orientation = Orientation.Horizontal;
-                        _splitContainer2.Panel1.Controls.Add(_dataGridView);
-                        _splitContainer2.Panel2.Controls.Add(_graph);
-                        pnlFormLayout.Controls.Add(_splitContainer2);
+                        SplitContainer splitContainer2 = new SplitContainer();
+                        splitContainer2.SplitterMoved += new SplitterEventHandler(this.splitterContainer_SplitterMoved);
+                        splitContainer2.Dock = DockStyle.Fill;
+                        splitContainer2.Orientation = Orientation.Horizontal;
+                        splitContainer2.Panel1.Controls.Add(_dataGridView);
+                        splitContainer2.Panel2.Controls.Add(_graph);
+                        pnlFormLayout.Controls.Add(splitContainer2);
                         if (Setting.IgnitionMapsSplitterDistance > 0)
                         {
                             // Panel1 keeps its width when the form takes its saved size.
-                            _splitContainer2.FixedPanel = FixedPanel.Panel1;
-                            _splitContainer2.SplitterDistance = Setting.IgnitionMapsSplitterDistance;
+                            splitContainer2.FixedPanel = FixedPanel.Panel1;
+                            splitContainer2.SplitterDistance = Setting.IgnitionMapsSplitterDistance;
                         }
                         break;
                 }
@@ -620,10 +620,10 @@ namespace tormemex.com.UI
                     int rowIndex = _dataGridView.SelectedCells[0].RowIndex;
                     // The delta is a fraction, so 0.125 shows as "+12.5%". The third format
                     // section makes an exact zero show as "0" with no sign.
-                    double percentageSame = _map.CompareMapDeltaValue(_compareMap, columnIndex, rowIndex) * 100;
+                    double delta = _map.CompareMapDeltaValue(_compareMap, columnIndex, rowIndex) * 100;
                     // Assumes the grid's column and row indices line up with the map's header
                     // label arrays.
-                    _lblSelectedCellDetails.Text = string.Format("{0} : {1} ({2}%)", _map.ColumnHeaderLabels[columnIndex], _map.RowHeaderLabels[rowIndex], percentageSame.ToString("+0.0;-0.0;0"));
+                    _lblSelectedCellDetails.Text = string.Format("{0} : {1} ({2}%)", _map.ColumnHeaderLabels[columnIndex], _map.RowHeaderLabels[rowIndex], delta.ToString("+0.0;-0.0;0"));
                 }
             }
             catch (Exception exception)

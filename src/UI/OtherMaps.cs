@@ -386,35 +386,35 @@ namespace tormemex.com.UI
 					case 1:
 						_dataGridView.Visible = true;
 						_graph.Visible = true;
-						SplitContainer sc1 = new SplitContainer();
-						sc1.SplitterMoved += new SplitterEventHandler(splitterContainer_SplitterMoved);
-						sc1.Dock = DockStyle.Fill;
-						sc1.Orientation = Orientation.Vertical;
-						sc1.Panel1.Controls.Add(_dataGridView);
-						sc1.Panel2.Controls.Add(_graph);
-						pnlFormLayout.Controls.Add(sc1);
+						SplitContainer splitContainer1 = new SplitContainer();
+						splitContainer1.SplitterMoved += new SplitterEventHandler(splitterContainer_SplitterMoved);
+						splitContainer1.Dock = DockStyle.Fill;
+						splitContainer1.Orientation = Orientation.Vertical;
+						splitContainer1.Panel1.Controls.Add(_dataGridView);
+						splitContainer1.Panel2.Controls.Add(_graph);
+						pnlFormLayout.Controls.Add(splitContainer1);
 						if (Setting.OtherMapsSplitterDistance > 0)
 						{
 							// Panel1 keeps its width when the form takes its saved size.
-							sc1.FixedPanel = FixedPanel.Panel1;
-							sc1.SplitterDistance = Setting.OtherMapsSplitterDistance;
+							splitContainer1.FixedPanel = FixedPanel.Panel1;
+							splitContainer1.SplitterDistance = Setting.OtherMapsSplitterDistance;
 						}
 						break;
 					case 2:
 						_dataGridView.Visible = true;
 						_graph.Visible = true;
-						SplitContainer sc2 = new SplitContainer();
-						sc2.SplitterMoved += new SplitterEventHandler(splitterContainer_SplitterMoved);
-						sc2.Dock = DockStyle.Fill;
-						sc2.Orientation = Orientation.Horizontal;
-						sc2.Panel1.Controls.Add(_dataGridView);
-						sc2.Panel2.Controls.Add(_graph);
-						pnlFormLayout.Controls.Add(sc2);
+						SplitContainer splitContainer2 = new SplitContainer();
+						splitContainer2.SplitterMoved += new SplitterEventHandler(splitterContainer_SplitterMoved);
+						splitContainer2.Dock = DockStyle.Fill;
+						splitContainer2.Orientation = Orientation.Horizontal;
+						splitContainer2.Panel1.Controls.Add(_dataGridView);
+						splitContainer2.Panel2.Controls.Add(_graph);
+						pnlFormLayout.Controls.Add(splitContainer2);
 						if (Setting.OtherMapsSplitterDistance > 0)
 						{
 							// Panel1 keeps its width when the form takes its saved size.
-							sc2.FixedPanel = FixedPanel.Panel1;
-							sc2.SplitterDistance = Setting.OtherMapsSplitterDistance;
+							splitContainer2.FixedPanel = FixedPanel.Panel1;
+							splitContainer2.SplitterDistance = Setting.OtherMapsSplitterDistance;
 						}
 						break;
 				}
@@ -444,10 +444,10 @@ namespace tormemex.com.UI
 					ResizeFormLayout();
 
 					// Save splitter distance
-					SplitContainer sp = sender as SplitContainer;
-					if (sp != null)
+					SplitContainer splitContainer = sender as SplitContainer;
+					if (splitContainer != null)
 					{
-						Setting.OtherMapsSplitterDistance = sp.SplitterDistance;
+						Setting.OtherMapsSplitterDistance = splitContainer.SplitterDistance;
 					}
 				}
 			}
@@ -510,29 +510,29 @@ namespace tormemex.com.UI
 					case 1:
 						if (pnlFormLayout.Controls.Count > 0)
 						{
-							SplitContainer sc1 = pnlFormLayout.Controls[0] as SplitContainer;
-							if (sc1 != null)
+							SplitContainer splitContainer1 = pnlFormLayout.Controls[0] as SplitContainer;
+							if (splitContainer1 != null)
 							{
-								_dataGridView.Width = sc1.Panel1.Width;
-								_dataGridView.Height = sc1.Panel1.Height;
-								_graph.Width = sc1.Panel2.Width;
+								_dataGridView.Width = splitContainer1.Panel1.Width;
+								_dataGridView.Height = splitContainer1.Panel1.Height;
+								_graph.Width = splitContainer1.Panel2.Width;
 								// The graph's height is taken from Panel1. In vertical orientation
 								// both panels have the same height.
-								_graph.Height = sc1.Panel1.Height;
+								_graph.Height = splitContainer1.Panel1.Height;
 							}
 						}
 						break;
 					case 2:
 						if (pnlFormLayout.Controls.Count > 0)
 						{
-							SplitContainer sc2 = pnlFormLayout.Controls[0] as SplitContainer;
-							if (sc2 != null)
+							SplitContainer splitContainer2 = pnlFormLayout.Controls[0] as SplitContainer;
+							if (splitContainer2 != null)
 							{
 								
-								_dataGridView.Width = sc2.Panel1.Width;
-								_dataGridView.Height = sc2.Panel1.Height;
-								_graph.Width = sc2.Panel2.Width;
-								_graph.Height= sc2.Panel2.Height;
+								_dataGridView.Width = splitContainer2.Panel1.Width;
+								_dataGridView.Height = splitContainer2.Panel1.Height;
+								_graph.Width = splitContainer2.Panel2.Width;
+								_graph.Height= splitContainer2.Panel2.Height;
 							}
 						}
 						break;

@@ -11,8 +11,8 @@ namespace tormemex.com.Suzuki.SH705x
         private double[] _columnValues;
         private double[] _rowValues;
 
-        public TPSFuelMap(IBinFile binFile, int mapPointerLocation, string mapType, int ms, string mode, int cylinder, string groupMap)
-            : base(binFile, mapPointerLocation, mapType, ms, mode, cylinder, groupMap) { }
+        public TPSFuelMap(IBinFile binFile, int mapPointerLocation, string mapType, int mapSelect, string mapMode, int cylinder, string gearGroup)
+            : base(binFile, mapPointerLocation, mapType, mapSelect, mapMode, cylinder, gearGroup) { }
 
         public override double[] ColumnHeaderValues
         {

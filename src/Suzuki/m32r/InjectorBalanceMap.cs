@@ -13,8 +13,8 @@ namespace tormemex.com.Suzuki.m32r
         private double[] _rowValues;
 
         //Constructor    
-        public InjectorBalanceMap(IBinFile binFile, int mapPointerLocation, string mapType, int mapSelect, string mapMode, int cylinder, string groupMap) :
-            base(binFile, mapPointerLocation, mapType, mapSelect, mapMode, cylinder, groupMap)
+        public InjectorBalanceMap(IBinFile binFile, int mapPointerLocation, string mapType, int mapSelect, string mapMode, int cylinder, string gearGroup) :
+            base(binFile, mapPointerLocation, mapType, mapSelect, mapMode, cylinder, gearGroup)
         {
         }
 

@@ -330,26 +330,26 @@ namespace tormemex.com.Suzuki.m32r
             }
 
             double[,] results = new double[RowCount, ColumnCount];
-            for (int r = 0; r < this.RowCount; r++)
+            for (int row = 0; row < this.RowCount; row++)
             {
-                for (int z = 0; z < this.ColumnCount; z++)
+                for (int column = 0; column < this.ColumnCount; column++)
                 {
-                    double value1 = this.DataValues[r, z];
-                    double value2 = map.DataValues[r, z];
+                    double value1 = this.DataValues[row, column];
+                    double value2 = map.DataValues[row, column];
                     // Each result is a fraction of the other map's value; for example, 110 against
                     // 100 gives 0.1. Both zero is no change, 0; otherwise a cell where the other
                     // map holds 0 yields 1 rather than dividing by zero.
                     if (value1 == 0 && value2 == 0)
                     {
-                        results[r, z] = 0;
+                        results[row, column] = 0;
                     }
                     else if (value2 == 0)
                     {
-                        results[r, z] = 1;
+                        results[row, column] = 1;
                     }
                     else
                     {
-                        results[r, z] = (value1 - value2) / value2;
+                        results[row, column] = (value1 - value2) / value2;
                     }
                 }
             }

@@ -9,8 +9,8 @@ namespace tormemex.com.Suzuki.m32r
     public class STPOpeningMap : MapBase
     {
         #region Constructors
-        public STPOpeningMap(IBinFile binFile, int mapPointerLocation, string mapType, int mapSelect, string mapMode, int cylinder, string groupMap)
-            : base(binFile, mapPointerLocation, mapType, mapSelect, mapMode, cylinder, groupMap)
+        public STPOpeningMap(IBinFile binFile, int mapPointerLocation, string mapType, int mapSelect, string mapMode, int cylinder, string gearGroup)
+            : base(binFile, mapPointerLocation, mapType, mapSelect, mapMode, cylinder, gearGroup)
         {
         }
         #endregion

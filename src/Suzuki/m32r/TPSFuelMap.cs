@@ -8,8 +8,8 @@ namespace tormemex.com.Suzuki.m32r
     public class TPSFuelMap : MapBase
     {
         #region Constructors
-        public TPSFuelMap(IBinFile binFile, int mapPointerLocation, string mapType, int mapSelect, string mapMode, int cylinder, string groupMap)
-            : base(binFile, mapPointerLocation, mapType, mapSelect, mapMode, cylinder, groupMap)
+        public TPSFuelMap(IBinFile binFile, int mapPointerLocation, string mapType, int mapSelect, string mapMode, int cylinder, string gearGroup)
+            : base(binFile, mapPointerLocation, mapType, mapSelect, mapMode, cylinder, gearGroup)
         {
         }
         #endregion
